@@ -59,7 +59,7 @@ public class ThemeSelectionHandler : MonoBehaviour
 	void OnEnable ()
 	{
 		// Hides the background so that the fade-in in EntryAnimation starts from transparent.
-		iTween.FadeTo(mg_BG, iTween.Hash("a", 0f, "time", 0.01f, "delay", delay, "easetype", iTween.EaseType.linear));
+		iTween.FadeTo(mg_BG, iTween.Hash("a", 0f, "time", 0.01f, "delay", 0f, "easetype", iTween.EaseType.linear));
 
 		mg_CityIndicator.SetActive(false);
 		mg_CityIndicator2.SetActive(false);

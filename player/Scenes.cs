@@ -28,7 +28,7 @@ public static class Scenes
 	public static void Load(string scene)
 	{
 		Console.WriteLine("scene " + scene);
-		scenes[scene]();
+		if (scenes.TryGetValue(scene, out Action build)) build(); else Console.WriteLine("no scene named " + scene);
 	}
 
 	static void Splash()

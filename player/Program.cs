@@ -16,6 +16,7 @@ public static class Program
 		if (args.Length > 0) PlayerPrefs.Load(args[0]);
 		Engine.SceneLoader = Scenes.Load;
 		Application.LoadLevel("Splash");
+		Engine.Step();
 		for (string line; (line = Console.ReadLine()) != null; )
 		{
 			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -37,8 +38,17 @@ public static class Program
 		else if (w[0] == "tap" && w.Length == 2) Engine.Tap(target);
 		else if (w[0] == "drag" && n.Length == 4 && !n.Any(float.IsNaN)) Engine.Drag(new Vector2(n[0], n[1]), new Vector2(n[2], n[3]));
 		else if (w[0] == "key" && w.Length == 2 && Enum.TryParse(w[1], out KeyCode key)) Engine.Key(key);
-		else if (w[0] == "load" && w.Length == 2 && Scenes.Has(w[1])) Application.LoadLevel(w[1]);
-		else if (w[0] == "send" && (w.Length == 3 || w.Length == 4)) target.SendMessage(w[2], w.Length == 4 ? w[3] : null);
+		else if (w[0] == "load" && w.Length == 2 && Scenes.Has(w[1]))
+		{
+			Application.LoadLevel(w[1]);
+			Engine.Step();
+		}
+		else if (w[0] == "send" && (w.Length == 3 || w.Length == 4))
+		{
+			// A scene load that the call asks for happens at the end of this frame.
+			target.SendMessage(w[2], w.Length == 4 ? w[3] : null);
+			Engine.Step();
+		}
 		else if (w[0] == "show" && w.Length == 2) Show(target);
 		else if (w[0] == "prefs" && w.Length == 1)
 		{

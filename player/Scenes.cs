@@ -108,7 +108,7 @@ public static class Scenes
 		if (scene == "Jungle_Theme")
 		{
 			Obj("9_Cow", 10, 0, 0, tag: "Character");
-			Obj("9_Cow", 30, 0, 0, tag: "Character");
+			Obj("9_Cow", 0, 0, -30, tag: "Character");
 			Obj("6_Stag", 0, 0, 20, tag: "Character");
 			Obj("13_ZEBRA", -15, 0, 0, tag: "Character");
 			Add<hippoScript>(Obj("HIPPOPOTAMUS", 0, 0, -25, tag: "Character"));

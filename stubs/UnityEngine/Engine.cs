@@ -15,7 +15,7 @@ namespace UnityEngine
 		internal static readonly HashSet<GameObject> kept = new HashSet<GameObject>();
 		internal static readonly List<Object> destroyQueue = new List<Object>();
 		internal static readonly List<Pending> invokes = new List<Pending>();
-		internal static bool loading, inFrame;
+		internal static bool loading;
 		internal static string pendingLevel;
 
 		/// <summary>Builds the objects of the named scene; player/ sets it.</summary>
@@ -83,7 +83,6 @@ namespace UnityEngine
 
 		static void Step(GameObject mouseTarget)
 		{
-			inFrame = true;
 			Time.deltaTime = Time.timeScale / 30f;
 			Time.time += Time.deltaTime;
 			var frame = objects.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(c => c.awoken).ToList();
@@ -103,7 +102,6 @@ namespace UnityEngine
 			}
 			foreach (var o in destroyQueue.ToList()) Remove(o);
 			destroyQueue.Clear();
-			inFrame = false;
 			Input.keyDown = null;
 			Input.mouseDown = Input.mouseUp = false;
 			if (pendingLevel != null)
@@ -114,7 +112,7 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Load(string level)
+		static void Load(string level)
 		{
 			foreach (var g in objects.Where(g => !kept.Contains(g)).ToList()) Remove(g);
 			invokes.RemoveAll(i => i.target.destroyed);

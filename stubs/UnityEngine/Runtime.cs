@@ -35,10 +35,8 @@ namespace UnityEngine
 	{
 		public static string loadedLevelName { get; internal set; }
 
-		public static void LoadLevel(string name)
-		{
-			if (Engine.inFrame) Engine.pendingLevel = name; else Engine.Load(name);
-		}
+		/// <summary>Loads at the end of the frame.</summary>
+		public static void LoadLevel(string name) { Engine.pendingLevel = name; }
 
 		public static void OpenURL(string url) { Console.WriteLine("open " + url); }
 	}

@@ -44,11 +44,8 @@ public class LevelTests : GameTest
 		Assert.Equal(new[] { 0, 0, 0, 1 }, Tasks());
 		PlayerPrefs.SetInt("taskIndex", 0);
 		PlayerPrefs.SetInt("IsRandomTask", 1);
-		for (int i = 0; i < 50 && TaskHandler.Instance.task1 == 1; i++)
-		{
-			Load("City_Theme");
-			Engine.Step();
-		}
+		Load("City_Theme");
+		for (int i = 0; i < 50 && TaskHandler.Instance.task1 == 1; i++) Load("City_Theme");
 		Assert.Equal(0, TaskHandler.Instance.task1);
 		Assert.Equal(1, TaskHandler.Instance.task2 + TaskHandler.Instance.task3 + TaskHandler.Instance.task4);
 	}

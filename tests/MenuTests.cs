@@ -87,7 +87,7 @@ public class MenuTests : GameTest
 		Assert.True(StoreController.storeBuyBtnPress);
 		Assert.Equal(5, PlayerPrefs.GetInt(GlobalVariables.g_sEnabledGoat));
 		Assert.Equal(3, PlayerPrefs.GetInt(GlobalVariables.g_sEnabledTheme));
-		Engine.Drag(new Vector2(768, 216), new Vector2(868, 216));
+		Engine.Drag(new Vector2(740, 216), new Vector2(810, 216));
 		Assert.DoesNotContain("Released", Output);
 		Tap("BuyAll");
 		Assert.Contains("Btn_Buy_UnLckGoats_Themes Is Released", Output);

@@ -20,7 +20,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) { return o != null; }
 		public override bool Equals(object o) { return o is Object other && this == other; }
 		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return name; }
 
 		public static void Destroy(Object o) { Engine.destroyQueue.Add(o); }
 		public static void DontDestroyOnLoad(Object o) { Engine.kept.Add(o is Component c ? c.gameObject : (GameObject)o); }

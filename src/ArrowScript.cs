@@ -349,6 +349,7 @@ public class ArrowScript : MonoBehaviour {
 				if(allObjs[i].name ==objName)
 				{
 					allObjs.RemoveAt(i);
+					i--;
 				
 				}
 
@@ -377,6 +378,8 @@ public class ArrowScript : MonoBehaviour {
 			else
 			{
 				allObjs.RemoveAt(i);
+				System.Array.Resize(ref dist, allObjs.Count);
+				i--;
 			}
 			
 		}

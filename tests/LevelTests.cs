@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -31,8 +32,14 @@ public class LevelTests : GameTest
 		Find("9_Cow").transform.position = new Vector3(0, 0, -100);
 		Engine.Step();
 		Assert.Equal(180, ArrowYaw, 3);
+		Object.Destroy(Engine.Objects.Last(g => g.name == "9_Cow"));
+		Engine.Step();
+		Find("9_Cow").transform.position = new Vector3(10, 0, 0);
+		Engine.Step();
+		Assert.Equal(90, ArrowYaw, 3);
+		Load("Jungle_Theme");
 		TaskHandler.Instance.mtFrist = 1;
-		Engine.Run(0.1f);
+		Engine.Step();
 		Assert.Empty(Find("Arrow").GetComponent<ArrowScript>().allObjs);
 	}
 

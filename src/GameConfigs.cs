@@ -5,10 +5,10 @@ public class GameConfigs : MonoBehaviour {
 
 	
 
-	public static GameConfigs mee=null;
+	public static GameConfigs Instance=null;
 	
 	void Awake()
-	{	mee = this;
+	{	Instance = this;
 		DontDestroyOnLoad(gameObject);
 		
 		

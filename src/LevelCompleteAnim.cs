@@ -40,6 +40,6 @@ public class LevelCompleteAnim : MonoBehaviour
 	
 	void DisplayAd()
 	{
-		GameConfigs.mee.ShowAd();
+		GameConfigs.Instance.ShowAd();
 	}
 }

@@ -22,6 +22,6 @@ public class LevelFailAnim : MonoBehaviour
 
 	void DisplayAd()
 	{
-		GameConfigs.mee.ShowAd();
+		GameConfigs.Instance.ShowAd();
 	}
 }

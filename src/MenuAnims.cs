@@ -26,6 +26,6 @@ public class MenuAnims : MonoBehaviour {
 
 	void DisplayAd()
 	{
-		GameConfigs.mee.ShowAd();
+		GameConfigs.Instance.ShowAd();
 	}
 }

@@ -48,7 +48,7 @@ public class PausePageHandler : MonoBehaviour {
 	private void InputHandler ( Vector2 position ) {
 		
 		if(mg_MG.GetComponent<GUITexture>().GetScreenRect().Contains(position)) {
-			GameConfigs.mee.ShowMoreGames();
+			GameConfigs.Instance.ShowMoreGames();
 		}
 		
 		if(mg_Retry.GetComponent<GUITexture>().GetScreenRect().Contains(position)) {

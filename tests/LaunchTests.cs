@@ -16,8 +16,8 @@ public class LaunchTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("isFirstTimeLaunched"));
 		Engine.Run(0.2f);
 		Assert.Equal("Menu", Application.loadedLevelName);
-		Assert.True(GameConfigs.mee);
-		Assert.Same(GameConfigs.mee.gameObject, Find("GameConfigs"));
+		Assert.True(GameConfigs.Instance);
+		Assert.Same(GameConfigs.Instance.gameObject, Find("GameConfigs"));
 	}
 
 	[Fact]

@@ -190,7 +190,7 @@ public class ArrowScript : MonoBehaviour {
 		}
 
 
-		if (TaskHandler.Instance.task1 == TaskHandler.Instance.mtFrist) {
+		if (TaskHandler.Instance.task1 == TaskHandler.Instance.mtFirst) {
 		
 
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The level's task: how many of each target it asks for (task1..task4) and how many were hit
-/// (mtFrist..mtFourth). LevelCompleteAnim moves taskIndex on after each level.
+/// (mtFirst..mtFourth). LevelCompleteAnim moves taskIndex on after each level.
 /// </summary>
 public class TaskHandler : MonoBehaviour {
 	private static TaskHandler _instance;
@@ -21,7 +21,7 @@ public class TaskHandler : MonoBehaviour {
 	public int task3;
 	public int task4;
 
-	public int mtFrist;
+	public int mtFirst;
 	public int mtSecond;
 	public int mtThird;
 	public int mtFourth;

@@ -38,7 +38,7 @@ public class LevelTests : GameTest
 		Engine.Step();
 		Assert.Equal(90, ArrowYaw, 3);
 		Load("Jungle_Theme");
-		TaskHandler.Instance.mtFrist = 1;
+		TaskHandler.Instance.mtFirst = 1;
 		Engine.Step();
 		Assert.Empty(Find("Arrow").GetComponent<ArrowScript>().allObjs);
 	}

@@ -19,11 +19,11 @@ public class ArrowScript : MonoBehaviour {
 	private List<GameObject> thirdObj = new List<GameObject>();
 	private List<GameObject> secondObj = new List<GameObject>();
 
-	private bool stopSeraching;
+	private bool stopSearching;
 
 	void Start () {
 	
-		stopSeraching = false;
+		stopSearching = false;
 	}
 
 	public float[] dist;
@@ -33,7 +33,7 @@ public class ArrowScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if (!stopSeraching) 
+		if (!stopSearching) 
 		{
 			if(Application.loadedLevelName == "Jungle_Theme")
 			{
@@ -85,11 +85,11 @@ public class ArrowScript : MonoBehaviour {
 				}
 
 					if(i == objs.Length - 1)
-						stopSeraching = true;
+						stopSearching = true;
 
 				}
 
-				allignObjs();
+				alignObjs();
 			}
 
 
@@ -148,7 +148,7 @@ public class ArrowScript : MonoBehaviour {
 			}
 
 				
-				allignObjs();
+				alignObjs();
 
 		}
 
@@ -161,7 +161,7 @@ public class ArrowScript : MonoBehaviour {
 		 }
 
 
-		stopSeraching= true;
+		stopSearching= true;
 		}
 
 
@@ -177,7 +177,7 @@ public class ArrowScript : MonoBehaviour {
 
 					try{
 					if(allObjs [i] != null)
-					base.transform.LookAt(allObjs [i].transform.position);}
+					transform.LookAt(allObjs [i].transform.position);}
 					catch(System.ArgumentOutOfRangeException e)
 					{
 
@@ -296,7 +296,7 @@ public class ArrowScript : MonoBehaviour {
 
 
 
-	void allignObjs()
+	void alignObjs()
 	{
 
 		for (int i = 0; i < firstObj.Count; i++) 
@@ -374,7 +374,7 @@ public class ArrowScript : MonoBehaviour {
 		{
 			
 			if(allObjs [i]!=null)
-			{dist[i] =  Vector3.Distance(base.transform.position,allObjs[i].transform.position  );}
+			{dist[i] =  Vector3.Distance(transform.position,allObjs[i].transform.position  );}
 			else
 			{
 				allObjs.RemoveAt(i);

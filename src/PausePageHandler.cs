@@ -27,7 +27,7 @@ public class PausePageHandler : MonoBehaviour {
 	}
 
 	void OnEnable(){
-		AniamteButtons();
+		AnimateButtons();
 	}
 
 	void Update() {
@@ -77,7 +77,7 @@ public class PausePageHandler : MonoBehaviour {
 	/// The stagger runs BG 0.1, Retry 0.2, Home 0.3, Sound 0.4, MG 0.5 and Close 0.6 seconds.
 	/// ScaleFrom grows each button from zero up to its current scale.
 	/// </summary>
-	private void AniamteButtons () {
+	private void AnimateButtons () {
 		f_delay = 0.1f;
 		iTween.FadeTo(mg_BG, iTween.Hash("a", 1, "time", 0.5f, "delay", f_delay, "easetype", iTween.EaseType.linear));
 		

@@ -17,7 +17,7 @@ public class SettingsPageHandler : MonoBehaviour {
 	private float delay;
 	
 	void OnEnable () {
-		EntryAniamtion();
+		EntryAnimation();
 	}
 	
 	void Update () {
@@ -25,11 +25,11 @@ public class SettingsPageHandler : MonoBehaviour {
 			GoatMenuHandler.Instance._sbuttonClicked = "SettingsPageClose";
 			// The camera rotation runs alongside the exit animation, not after it.
 			MenuPageCameraScript.mInstance.rotateCameraBasedOnButtonClick(new Vector3(0,-30,0), eCURRENTPAGE.Menu);
-			ExitAniamtion();
+			ExitAnimation();
 		}
 	}
 
-	private void EntryAniamtion () {
+	private void EntryAnimation () {
 		// Moves start at 0, 0.1, 0.2, 0.3 and 0.4 s. The touch flag clears at 0.4 s, when the last
 		// move begins.
 		delay = 0;
@@ -60,7 +60,7 @@ public class SettingsPageHandler : MonoBehaviour {
 	/// The exit runs in reverse order. Base starts last, at 0.4 s, and ends at 0.75 s, so it
 	/// carries the completion callback.
 	/// </summary>
-	public void ExitAniamtion () {
+	public void ExitAnimation () {
 		delay = 0;
 		iTween.MoveTo(mg_MoreGames, iTween.Hash("position", new Vector3(0.6f, -0.30f, 1.0f), "time", 0.35f, "delay", delay, "easetype", iTween.EaseType.easeInBack));
 		
@@ -74,10 +74,10 @@ public class SettingsPageHandler : MonoBehaviour {
 		iTween.MoveTo(mg_BackButton, iTween.Hash("position", new Vector3(0.85f, 1.2f, 1.0f), "time", 0.35f, "delay", delay, "easetype", iTween.EaseType.easeInBack));
 		
 		delay += 0.1f;
-		iTween.MoveTo(mg_Base, iTween.Hash("position", new Vector3(0.1f, 1.1f, 0f), "time", 0.35f, "delay", delay, "easetype", iTween.EaseType.easeInBack, "oncomplete", "OnExitAniamtionComplete", "oncompletetarget", gameObject));
+		iTween.MoveTo(mg_Base, iTween.Hash("position", new Vector3(0.1f, 1.1f, 0f), "time", 0.35f, "delay", delay, "easetype", iTween.EaseType.easeInBack, "oncomplete", "OnExitAnimationComplete", "oncompletetarget", gameObject));
 	}
 
-	public void OnExitAniamtionComplete () {
+	public void OnExitAnimationComplete () {
 		GoatMenuHandler.Instance.moveToMenuPage();
 		gameObject.SetActive(false);
 	}

@@ -82,10 +82,10 @@ public class TimeUpHandler : MonoBehaviour
 	
 	void OnEnable()
 	{
-		AniamteButtons();
+		AnimateButtons();
 	}
 	
-	void AniamteButtons()
+	void AnimateButtons()
 	{
 		// Delays: background 0.1 s, score 0.3 s, home 0.5 s, more-games 0.7 s; touch is blocked
 		// until 0.7 s.

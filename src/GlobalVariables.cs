@@ -15,5 +15,5 @@ public static class GlobalVariables {
 	public static string g_sSceneToBeLoaded;
 
 	// Set while a page animates; the menu ignores taps meanwhile.
-	public static bool g_bIsAnimationAvaliable = false;
+	public static bool g_bIsAnimationAvailable = false;
 }

@@ -37,7 +37,7 @@ public class GoatMenuHandler : MonoBehaviour {
 	private GameObject mg_StoreOpener;
 
 	void Update () {
-		if (GlobalVariables.g_bIsAnimationAvaliable || isPopUpEnable) { return; }
+		if (GlobalVariables.g_bIsAnimationAvailable || isPopUpEnable) { return; }
 
 		if(Input.GetMouseButtonDown(0)) {
 			InputHandler( Input.mousePosition );
@@ -100,7 +100,7 @@ public class GoatMenuHandler : MonoBehaviour {
 	/// The pages call this when their exit animation ends.
 	/// </summary>
 	public void moveToMenuPage () {
-		GlobalVariables.g_bIsAnimationAvaliable = false;
+		GlobalVariables.g_bIsAnimationAvailable = false;
 	}
 
 	/// <summary>

@@ -96,18 +96,18 @@ public class PausePageHandler : MonoBehaviour {
 		f_delay += 0.1f;
 		iTween.FadeTo(mg_Close, iTween.Hash("a", 1.0f, "time", 0.35f, "delay", f_delay, "easetype", iTween.EaseType.linear));
 
-		GlobalVariables.g_bIsAnimationAvaliable = true;
+		GlobalVariables.g_bIsAnimationAvailable = true;
 		// The flag clears at 0.6 s, when the Close fade starts, which is 0.35 s before that fade
 		// finishes.
 		Invoke("disableTouch", f_delay);
 	}
 
 	void disableTouch () {
-		GlobalVariables.g_bIsAnimationAvaliable = false;
+		GlobalVariables.g_bIsAnimationAvailable = false;
 	}
 
 	public void AnimateButtonAndDisable () {
-		GlobalVariables.g_bIsAnimationAvaliable = true;
+		GlobalVariables.g_bIsAnimationAvailable = true;
 		f_delay = 0;
 
 		// The buttons are given these fixed scales directly, with no tween.
@@ -128,7 +128,7 @@ public class PausePageHandler : MonoBehaviour {
 	/// </summary>
 	public void AnimationCompleteCallBack () {
 		GameplayManager.Instance.mGameState = eGAME_STATE.PlayState;
-		GlobalVariables.g_bIsAnimationAvaliable = false;
+		GlobalVariables.g_bIsAnimationAvailable = false;
 		gameObject.SetActive (false);
 	}
 }

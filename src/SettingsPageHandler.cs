@@ -48,12 +48,12 @@ public class SettingsPageHandler : MonoBehaviour {
 		delay += 0.1f;
 		iTween.MoveTo(mg_MoreGames, iTween.Hash("position", new Vector3(0.6f, 0.175f, 1.0f), "time", 0.35f, "delay", delay, "easetype", iTween.EaseType.easeOutBack));
 
-		GlobalVariables.g_bIsAnimationAvaliable = true;
+		GlobalVariables.g_bIsAnimationAvailable = true;
 		Invoke("disableTouch", delay);
 	}
 
 	private void disableTouch () {
-		GlobalVariables.g_bIsAnimationAvaliable = false;
+		GlobalVariables.g_bIsAnimationAvailable = false;
 	}
 	
 	/// <summary>

@@ -81,12 +81,12 @@ public class StorePageHandler : MonoBehaviour {
 		// starts at 0.7 s.
 		delay += 0.1f;
 
-		GlobalVariables.g_bIsAnimationAvaliable = true;
+		GlobalVariables.g_bIsAnimationAvailable = true;
 		Invoke("disableTouch", delay);
 	}
 
 	private void disableTouch () {
-		GlobalVariables.g_bIsAnimationAvaliable = false;
+		GlobalVariables.g_bIsAnimationAvailable = false;
 	}
 	
 	public void ExitAnimation () {

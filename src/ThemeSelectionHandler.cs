@@ -121,13 +121,13 @@ public class ThemeSelectionHandler : MonoBehaviour
 		iTween.MoveTo(mg_UnlockAll_Themes, iTween.Hash("position", new Vector3(0.74f, 0.05f, 0f), "time", 0.35f, "delay", delay, "easetype", iTween.EaseType.easeOutBack));
 
 		// Touch stays blocked until disableTouch runs at 0.55 s, when the last tween starts.
-		GlobalVariables.g_bIsAnimationAvaliable = true;
+		GlobalVariables.g_bIsAnimationAvailable = true;
 		Invoke("disableTouch", delay);
 	}
 
 	void disableTouch()
 	{
-		GlobalVariables.g_bIsAnimationAvaliable = false;
+		GlobalVariables.g_bIsAnimationAvailable = false;
 		// The indicators are set before the unlock checks below, so they reflect the points this
 		// visit started with.
 		if(PlayerPrefs.GetInt(GlobalVariables.g_sEnabledTheme)<GlobalVariables.g_iTotalThemes && PlayerPrefs.GetInt(GlobalVariables.g_sTotalPointsScored)<unlockLimit)
@@ -161,7 +161,7 @@ public class ThemeSelectionHandler : MonoBehaviour
 		mg_CityIndicator.SetActive(false);
 		mg_CityIndicator2.SetActive(false);
 		
-		GlobalVariables.g_bIsAnimationAvaliable = true;
+		GlobalVariables.g_bIsAnimationAvailable = true;
 
 		iTween.FadeTo(mg_BG, iTween.Hash("a", 0f, "time", 0.35f, "delay", delay, "easetype", iTween.EaseType.linear));
 		delay += 0.1f;

@@ -99,7 +99,7 @@ public class TimeUpHandler : MonoBehaviour
 		iTween.MoveTo(mg_Home, iTween.Hash("position", new Vector3(0.19f, 0.21f, 3f), "time", 0.35f, "delay", f_delay, "easetype", iTween.EaseType.easeOutBack));
 		f_delay += 0.2f;
 		iTween.MoveTo(mg_MG, iTween.Hash("position", new Vector3(0.58f, 0.21f, 3f), "time", 0.35f, "delay", f_delay, "easetype", iTween.EaseType.easeOutBack));
-		GlobalVariables.g_bIsAnimationAvaliable = true;
+		GlobalVariables.g_bIsAnimationAvailable = true;
 		Invoke("disableTouch", f_delay);
 	}
 
@@ -110,6 +110,6 @@ public class TimeUpHandler : MonoBehaviour
 	
 	void disableTouch()
 	{
-		GlobalVariables.g_bIsAnimationAvaliable = false;
+		GlobalVariables.g_bIsAnimationAvailable = false;
 	}
 }

@@ -18,7 +18,7 @@ public abstract class GameTest : IDisposable
 	{
 		Engine.Reset();
 		Engine.SceneLoader = Scenes.Load;
-		GlobalVariables.g_bIsAnimationAvaliable = false;
+		GlobalVariables.g_bIsAnimationAvailable = false;
 		GlobalVariables.g_sSceneToBeLoaded = null;
 		StoreController.storeBuyBtnPress = false;
 		Console.SetOut(output);

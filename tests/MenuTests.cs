@@ -57,7 +57,7 @@ public class MenuTests : GameTest
 		Assert.Equal(1.1f, Position("SettingsBase").y);
 		Assert.False(Active("SettingsPage"));
 		Assert.Equal(eCURRENTPAGE.Menu, MenuPageCameraScript.mInstance.mCurrentPage);
-		Assert.False(GlobalVariables.g_bIsAnimationAvaliable);
+		Assert.False(GlobalVariables.g_bIsAnimationAvailable);
 	}
 
 	[Fact]
